@@ -39,6 +39,7 @@ public class AudioManager
 	}
 
 	public void setVolume(float pVolume, AudioSource pAudioSource){
+		pAudioSource.volume = pVolume;
 	}
 	
 	public void addAudio(AudioSource pAudio, int pGroup = _NO_GROUP)

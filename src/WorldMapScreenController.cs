@@ -368,6 +368,7 @@ public class WorldMapScreenController : SimpleScreen
         _openPrefab = null;
         _lockedPrefab = null;
         _perfectPrefab = null;
+        _tooltip.Clean();
         _tooltip = null;
 
         if (_buyFullVersion != null)

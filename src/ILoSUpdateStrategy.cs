@@ -1,0 +1,7 @@
+/// <summary>
+/// How a robot's line of sight looks for the player each update.
+/// </summary>
+public interface ILoSUpdateStrategy
+{
+	void Update();
+}

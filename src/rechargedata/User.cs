@@ -1,0 +1,8 @@
+namespace rechargedata
+{
+	public class User
+	{
+		public string _id;
+		public string facebook_id;
+	}
+}

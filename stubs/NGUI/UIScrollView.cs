@@ -1,0 +1,6 @@
+// UI toolkit replacement, written from its callers: the type only.
+using UnityEngine;
+
+public class UIScrollView : MonoBehaviour
+{
+}

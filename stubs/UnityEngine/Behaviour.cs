@@ -1,0 +1,8 @@
+// Engine stand-in (plain, not the engine): a component that can be switched off.
+namespace UnityEngine
+{
+	public class Behaviour : Component
+	{
+		public bool enabled = true;
+	}
+}
