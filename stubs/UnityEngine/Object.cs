@@ -55,14 +55,12 @@ namespace UnityEngine
 
 		public static Object FindObjectOfType(Type type)
 		{
-			foreach (GameObject lObject in EngineHost.scene.ToArray())
+			foreach (GameObject lObject in EngineHost.scene)
 			{
-				foreach (Component lComponent in lObject.components)
+				Component lFound = lObject.activeInHierarchy ? lObject.components.Find(type.IsInstanceOfType) : null;
+				if (lFound != null)
 				{
-					if (lObject.activeInHierarchy && type.IsInstanceOfType(lComponent))
-					{
-						return lComponent;
-					}
+					return lFound;
 				}
 			}
 			return null;
