@@ -140,7 +140,6 @@ public class FSoundsGroup
 	public void AdjustVolume(float volume)
 	{
 		soundTransform.volume = volume;
-		FSoundTransform gt = soundTransform;
 		
 		int N;
 		SoundController[] sounds = FSounds.GetSoundControllers(this.path);
@@ -157,7 +156,7 @@ public class FSoundsGroup
 		for(int i = 0; i < N; i++)
 		{
 			sounds[i].volumeChanged = true;
-			sounds[i].globalTransform = gt;
+			sounds[i].globalTransform = GetGlobalTransform(sounds[i].localTransform);
 		}
 	}
 }

@@ -99,11 +99,13 @@ public class RobotLineOfSightObject : MonoBehaviour
 			}
 			// Markers are built at the root's starting pose and then parented, so they keep their
 			// offset as the robot moves and turns.
-			GameObject lDirection = GameObjectFactory.InstantiateWithDebug(new GameObject(), _initialRootPosition, _initialRootRotation) as GameObject;
+			GameObject lTemplate = new GameObject();
+			GameObject lDirection = GameObjectFactory.InstantiateWithDebug(lTemplate, _initialRootPosition, _initialRootRotation) as GameObject;
+			Destroy(lTemplate);
 			_losDirectionTransforms[i] = lDirection.transform;
 			_losDirectionTransforms[i].parent = _transformRoot;
-			_losDirectionTransforms[i].Translate(_losDirectionTransforms[i].forward * (float)(-lViewDistance));
-			_losDirectionTransforms[i].Translate(_transformRoot.right * (float)(i - lWidthDistance));
+			_losDirectionTransforms[i].Translate(_losDirectionTransforms[i].forward * (float)(-lViewDistance), Space.World);
+			_losDirectionTransforms[i].Translate(_transformRoot.right * (float)(i - lWidthDistance), Space.World);
 		}
 		// The stored range is one more than the marker distance; getLoSDistance subtracts the one
 		// again.

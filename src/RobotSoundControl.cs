@@ -241,7 +241,7 @@ public class RobotSoundControl : MonoBehaviour
 			if(isOn && !_voiceAudioSource.isPlaying){
 			}
 			else if(!isOn && _voiceAudioSource.isPlaying){
-				if(isSoundClipActiveAndPlaying(NPC_SPOTTED))return;
+				if(!isSoundClipActiveAndPlaying(NPC_SPOTTED))return;
 				_voiceAudioSource.Stop();
 			}
 			break;

@@ -10,12 +10,14 @@ public class SoundController : MonoBehaviour
 	public string soundGroup;
 	public bool volumeChanged;
 	public FSoundTransform globalTransform;
+	public FSoundTransform localTransform;
 	public AudioSource audioSource;
 
 	public void Init(FPlaySoundDescription description, FSoundTransform globalTransform, AudioClip clip)
 	{
 		this.soundGroup = description.groupSoundPath;
 		this.globalTransform = globalTransform;
+		this.localTransform = description.localTransform;
 		audioSource = gameObject.AddComponent<AudioSource>();
 		audioSource.clip = clip;
 		audioSource.volume = globalTransform.volume;

@@ -43,6 +43,9 @@ public class RobotTests
 		Assert.Equal(new Vector3(-1f, 0f, -5f), lMarkers[0].position);
 		Assert.Equal(new Vector3(1f, 0f, -5f), lMarkers[2].position);
 		Assert.Equal(777f, lineOfSight(lRobot).getLoSDistance(new Vector3(0f, 0f, -5.5f)));
+		lRobot.transform.rotation = new Quaternion(0f, 0.70710677f, 0f, 0.70710677f);
+		lineOfSight(lRobot).CustomStart();
+		Assert.True(Vector3.Distance(new Vector3(-5f, 0f, 1f), lineOfSight(lRobot)._losDirectionTransforms[0].position) < 0.001f);
 		lRobot = Scenes.robot(10000 + GameElements.ROBOT_01_LASER, new Vector3(0f, 0f, 20f));
 		Assert.Equal(5.5f, lineOfSight(lRobot).getLoSDistance(new Vector3(0f, 0f, -5.5f)));
 	}

@@ -32,13 +32,14 @@ public class SoundTests
 		lGroup.soundTransform.volume = 0.5f;
 		Assert.Equal(0.125f, FSounds.PlaySound(CLIP, "chained", new FPlaySoundDescription("chain.sfx", 0.5f)).audioSource.volume);
 
-		SoundController lSound = FSounds.PlaySound(CLIP, "sfx", new FPlaySoundDescription("adjust.sfx", 1f));
+		FSoundsGroup.GetGroupByPath("adjust").soundTransform.volume = 0.5f;
+		SoundController lSound = FSounds.PlaySound(CLIP, "sfx", new FPlaySoundDescription("adjust.sfx", 0.5f));
 		SoundController lChildSound = FSounds.PlaySound(CLIP, "child", new FPlaySoundDescription("adjust.sfx.ui", 1f));
 		FSoundsGroup.GetGroupByPath("adjust.sfx").AdjustVolume(0.25f);
-		Assert.Equal(1f, lSound.audioSource.volume);
-		EngineHost.Step(0.1f);
 		Assert.Equal(0.25f, lSound.audioSource.volume);
-		Assert.Equal(1f, lChildSound.audioSource.volume);
+		EngineHost.Step(0.1f);
+		Assert.Equal(0.0625f, lSound.audioSource.volume);
+		Assert.Equal(0.5f, lChildSound.audioSource.volume);
 	}
 
 	[Fact]

@@ -40,9 +40,9 @@ namespace UnityEngine
 
 		public Vector3 right { get { return rotation * new Vector3(1f, 0f, 0f); } }
 
-		public void Translate(Vector3 translation)
+		public void Translate(Vector3 translation, Space relativeTo = Space.Self)
 		{
-			localPosition = localPosition + rotation * translation;
+			localPosition = localPosition + (relativeTo == Space.World ? translation : rotation * translation);
 		}
 
 		/// <summary>
