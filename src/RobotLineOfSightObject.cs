@@ -104,8 +104,8 @@ public class RobotLineOfSightObject : MonoBehaviour
 			Destroy(lTemplate);
 			_losDirectionTransforms[i] = lDirection.transform;
 			_losDirectionTransforms[i].parent = _transformRoot;
-			_losDirectionTransforms[i].Translate(_losDirectionTransforms[i].forward * (float)(-lViewDistance), Space.World);
-			_losDirectionTransforms[i].Translate(_transformRoot.right * (float)(i - lWidthDistance), Space.World);
+			_losDirectionTransforms[i].Translate(_losDirectionTransforms[i].forward * -lViewDistance, Space.World);
+			_losDirectionTransforms[i].Translate(_transformRoot.right * (i - lWidthDistance), Space.World);
 		}
 		// The stored range is one more than the marker distance; getLoSDistance subtracts the one
 		// again.

@@ -230,7 +230,7 @@ public class WorldMapScreenController : SimpleScreen
             // Under the same config value, any sector past the first opens the locked popup
             // instead of the map.
             if (SQLite.Instance.Configs.getByKey("azf8kQeFWevagh3Q", "cjNVxJJf0iut0qID").value == "cjNVxJJf0iut0qID"
-                && (SQLite.Instance.Sectors as Sectors).getBySectorId(btn.name).order > 1)
+                && SQLite.Instance.Sectors.getBySectorId(btn.name).order > 1)
             {
                 openPopup(new ScreenData(Screens.LOCKED_POPUP, new Hashtable(){
                     {"slide", 3}
@@ -240,7 +240,7 @@ public class WorldMapScreenController : SimpleScreen
             {
                 Facade.PlaySound(new PlaySoundDescription("Button-Call-1", new FPlaySoundDescription("main.sfx", 1)));
                 Hashtable sdata = new Hashtable();
-                sdata["choosenSector"] = (SQLite.Instance.Sectors as Sectors).getBySectorId(btn.name);
+                sdata["choosenSector"] = SQLite.Instance.Sectors.getBySectorId(btn.name);
                 transitTo(new ScreenData(Screens.MAP, sdata));	
             }
         }
