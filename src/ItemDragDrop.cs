@@ -12,12 +12,12 @@ public class ItemDragDrop : UIDragDropItem
 
     protected override void OnDragDropStart() 
     {
-        ItemElement starElement = UICamera.currentTouch.last.GetComponent<ItemElement>();
-        Item item = starElement.item;
+        ItemElement startElement = UICamera.currentTouch.last.GetComponent<ItemElement>();
+        Item item = startElement.item;
 
         // Cancels the drag on multi-touch, for an active item in the right slot, and for the last
         // active copy in the inventory.
-        if (Input.touchCount > 1 || item.active == 1 && starElement.position == ItemElement.ItemLocation.RIGHT || item.active == 1 && item.amount == 1 && starElement.position == ItemElement.ItemLocation.INVENTORY)
+        if (Input.touchCount > 1 || item.active == 1 && startElement.position == ItemElement.ItemLocation.RIGHT || item.active == 1 && item.amount == 1 && startElement.position == ItemElement.ItemLocation.INVENTORY)
         {
             NGUITools.Destroy(this.gameObject);
             return;
@@ -29,14 +29,14 @@ public class ItemDragDrop : UIDragDropItem
 
         ArmoryScreen screen = NGUITools.FindInParents<ArmoryScreen>(gameObject);
 
-        ItemElement items = GetComponent<ItemElement>();
+        ItemElement draggedElement = GetComponent<ItemElement>();
         // Works on a clone so the changes below leave the source item untouched. The dragged item
         // is inactive and unlooted, and amount 0 hides every stack sprite.
-        items.item = item.Clone();
+        draggedElement.item = item.Clone();
 
-		items.item.active = (int)Data.ITEM_ACTIVATED.NO;
-		items.item.looted = (int)Data.ITEM_LOOTED.NO;
-		items.setAmount(0);
+		draggedElement.item.active = (int)Data.ITEM_ACTIVATED.NO;
+		draggedElement.item.looted = (int)Data.ITEM_LOOTED.NO;
+		draggedElement.setAmount(0);
 
         GameObject flash = screen.overlay.gameObject;
 

@@ -215,7 +215,7 @@ public class RobotSoundControl : MonoBehaviour
 	/// </summary>
 	public void playOrStopSound(string soundType, bool isOn, float speed = 1f){
 		SoundsXMLConfigController.SoundStruct lStruct = new SoundsXMLConfigController.SoundStruct();
-		int _randomClip = 0;
+		int lRandomClip = 0;
 		switch(soundType){
 		case VOICE_ON_OIL_SPOT:
 			// The oil-spot voice starts only when the shared voice source is silent, so it never
@@ -223,14 +223,14 @@ public class RobotSoundControl : MonoBehaviour
 			if(isOn && !_voiceAudioSource.isPlaying){
 				// With the two oil clips, the int overload of Range excludes the top, so it gives
 				// 0 or 1.
-				_randomClip = UnityEngine.Random.Range(0, _voicesOnOilSpotArray.Length);
+				lRandomClip = UnityEngine.Random.Range(0, _voicesOnOilSpotArray.Length);
 				// Volume and the 3D min/max distance come from the XML sound config, keyed by clip
 				// name, and must be set before Play.
-				lStruct = SoundsXMLConfigController.GetMySoundStruct(_voicesOnOilSpotArray[_randomClip].name);
+				lStruct = SoundsXMLConfigController.GetMySoundStruct(_voicesOnOilSpotArray[lRandomClip].name);
 				_voiceAudioSource.volume = lStruct.volume;
 				_voiceAudioSource.minDistance = lStruct.min;
 				_voiceAudioSource.maxDistance = lStruct.max;
-				_voiceAudioSource.clip = _voicesOnOilSpotArray[_randomClip];
+				_voiceAudioSource.clip = _voicesOnOilSpotArray[lRandomClip];
 				_voiceAudioSource.Play();
 			}
 			else if(!isOn && _voiceAudioSource.isPlaying){

@@ -73,9 +73,9 @@ public class WorldMapScreenController : SimpleScreen
         List<Sector> listSector = _data.dataProvider.Sectors.getAll();
 
         Sector sec;
-        // The first locked sector that has data clears es, so only that sector can show its star
-        // requirement.
-        bool es = true;
+        // The first locked sector that has data clears firstLocked, so only that sector can show its
+        // star requirement.
+        bool firstLocked = true;
 
         // Orders 1 to 10 always get a slot; an order missing from the data gets a locked
         // placeholder with no click handler.
@@ -101,9 +101,9 @@ public class WorldMapScreenController : SimpleScreen
                 {
                     // Rank-locked means the earlier round is done and only the star total is
                     // short.
-                    bool rankLocked = (_data.dataProvider.Rounds.hasStarsForRound((sec.order - 1) * 5) && sec.rank_requirement > starsOnTotal && es);
+                    bool rankLocked = (_data.dataProvider.Rounds.hasStarsForRound((sec.order - 1) * 5) && sec.rank_requirement > starsOnTotal && firstLocked);
                     createLockedSector(view, sec, rankLocked);
-                    es = false;
+                    firstLocked = false;
                 }
             }
         }
