@@ -32,7 +32,7 @@ public class AudioManager
 			{
 				if (elementValue.audioGroup == pGroup)
 				{
-					elementValue.mute(pEnable);;
+					elementValue.mute(pEnable);
 				}
 			}
 		}
